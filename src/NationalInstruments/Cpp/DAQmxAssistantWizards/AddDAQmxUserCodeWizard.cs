@@ -618,7 +618,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
             }
         }
 
-        void IDTWizard.Execute(object Application, int hwndOwner, ref object[] ContextParams, ref object[] CustomParams, ref wizardResult retval)
+        void IDTWizard.Execute(object Application, IntPtr hwndOwner, ref object[] ContextParams, ref object[] CustomParams, ref wizardResult retval)
         {
             base.Execute(Application, hwndOwner, ref ContextParams, ref CustomParams, ref retval);
         }
