@@ -38,16 +38,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
         /// </summary>
         public string CreateSafeName(string name)
         {
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < name.Length; i++)
-            {
-                char c = name[i];
-                if (((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z')) || (c == '_' || (c >= '0' && c <= '9')))
-                {
-                   sb.Append(c);
-                }
-            }
-            return sb.ToString();
+            return VcLanguage.CreateSafeName(name);
         }
 
         /// <summary>
@@ -67,7 +58,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                 // spaces, then stripped of any other character that is not letter, digit or
                 // underscore.
                 string FileName = "C" + StringUtil.RemoveSpace(Path.GetFileNameWithoutExtension(ItemPath));
-                string safeName = CreateSafeName(FileName);
+                string safeName = VcLanguage.CreateSafeName(FileName);
                 string taskSummaryText = String.Format(NationalInstruments.Cpp.DAQmxAssistantWizards.Resources.Strings.CodeGeneration.Summary, safeName);
                 wizDlg.AddWizardStepWindow(new NewTaskSummaryStepWindow(taskSummaryText,"FUseDAQTask"));
                 
