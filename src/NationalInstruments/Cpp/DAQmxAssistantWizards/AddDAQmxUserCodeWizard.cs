@@ -146,12 +146,10 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
             }
             else if(project.IsVc)
             {
-                // For VC projects the result is always true, because the false from the name
-                // comparison is overwritten on the next line.
                 string clsName = VcLanguage.CreateSafeName(className);
                 if(clsName != className)
                     result = false;
-                result = true;
+                result = clsName == className;
             }
             return result;
         }
