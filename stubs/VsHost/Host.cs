@@ -71,11 +71,6 @@ namespace VsHost
             get { return Path.GetFileName(_folder); }
         }
 
-        public string FullName
-        {
-            get { return Path.Combine(_folder, Name + ".vcxproj"); }
-        }
-
         public string ProjectDirectory
         {
             get { return _folder + Path.DirectorySeparatorChar; }
