@@ -124,8 +124,8 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                         }
                         catch (MStudioException ex)
                         {
-                            ErrorDialog ed = new ErrorDialog(ex);
-                            ed.ShowDialog();
+                            using (ErrorDialog ed = new ErrorDialog(ex))
+                                ed.ShowDialog();
                         }
                         progressDlg.PerformStep();
                     }

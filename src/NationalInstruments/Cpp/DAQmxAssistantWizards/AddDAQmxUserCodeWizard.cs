@@ -368,8 +368,8 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                         }
                         catch (MStudioException ex)
                         {
-                            ErrorDialog ed = new ErrorDialog(ex);
-                            ed.ShowDialog();
+                            using (ErrorDialog ed = new ErrorDialog(ex))
+                                ed.ShowDialog();
                         }
                         progressDlg.PerformStep();
                     }
@@ -402,8 +402,8 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                         }
                         catch (MStudioException ex)
                         {
-                            ErrorDialog ed = new ErrorDialog(ex);
-                            ed.ShowDialog();
+                            using (ErrorDialog ed = new ErrorDialog(ex))
+                                ed.ShowDialog();
                         }
                         progressDlg.PerformStep();
                     }
