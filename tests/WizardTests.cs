@@ -113,13 +113,15 @@ namespace DAQmxAssistantWizards.Tests
         public void ExistingFileOrInvalidNameIsRefusedAndKept()
         {
             File.WriteAllText(Path.Combine(_run.Project, "MyCode.h"), "mine");
+            File.WriteAllText(Path.Combine(_run.Project, "My-Code.cpp"), "mine too");
 
             Assert.Equal(wizardResult.wizardResultFailure, _run.Run(UserCodeVsz, false, "MyCode.cpp", "OK"));
             Assert.Equal(wizardResult.wizardResultFailure, _run.Run(UserCodeVsz, false, "My-Code.cpp", "OK"));
 
             Assert.Equal(new[] { "File MyCode.h already exists in the project. OK", "My-Code is not a valid .NET identifier. OK" }, _run.Errors);
             Assert.Equal("mine", _run.Read("MyCode.h"));
-            Assert.Equal(2, Directory.GetFiles(_run.Project).Length);
+            Assert.Equal("mine too", _run.Read("My-Code.cpp"));
+            Assert.Equal(3, Directory.GetFiles(_run.Project).Length);
         }
 
         [Fact]

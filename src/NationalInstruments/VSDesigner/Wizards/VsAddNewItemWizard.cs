@@ -57,11 +57,13 @@ namespace NationalInstruments.VSDesigner.Wizards
         public void Execute(object Application, IntPtr hwndOwner, ref object[] ContextParams, ref object[] CustomParams, ref wizardResult retval)
         {
             VsDTE.DTE = (DTE)Application;
+            bool validated = false;
             try
             {
                 retval = Initialize(ContextParams, CustomParams);
                 if (retval == wizardResult.wizardResultSuccess)
                     retval = ValidateSettings();
+                validated = retval == wizardResult.wizardResultSuccess;
                 if (retval == wizardResult.wizardResultSuccess)
                     retval = ShowDialog();
                 if (retval == wizardResult.wizardResultSuccess)
@@ -69,20 +71,21 @@ namespace NationalInstruments.VSDesigner.Wizards
             }
             catch (MStudioException ex)
             {
-                retval = Fail(ex);
+                retval = Fail(ex, validated);
             }
             catch (Exception ex)
             {
-                retval = Fail(new MStudioException(NationalInstruments.Cpp.DAQmxAssistantWizards.Resources.Strings.UnknownError, ex.Message));
+                retval = Fail(new MStudioException(NationalInstruments.Cpp.DAQmxAssistantWizards.Resources.Strings.UnknownError, ex.Message), validated);
             }
         }
 
         /// <summary>
-        /// Undoes what the wizard wrote and shows the error.
+        /// Undoes what the wizard wrote, once its files were found absent, and shows the error.
         /// </summary>
-        private wizardResult Fail(MStudioException ex)
+        private wizardResult Fail(MStudioException ex, bool rollBack)
         {
-            RollBack();
+            if (rollBack)
+                RollBack();
             using (ErrorDialog dialog = new ErrorDialog(ex))
             {
                 dialog.ShowDialog();
