@@ -57,8 +57,8 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                 // The class name shown in the summary is "C" plus the item file name without
                 // spaces, then stripped of any other character that is not letter, digit or
                 // underscore.
-                string FileName = "C" + StringUtil.RemoveSpace(Path.GetFileNameWithoutExtension(ItemPath));
-                string safeName = VcLanguage.CreateSafeName(FileName);
+                string className = "C" + StringUtil.RemoveSpace(Path.GetFileNameWithoutExtension(ItemPath));
+                string safeName = VcLanguage.CreateSafeName(className);
                 string taskSummaryText = String.Format(NationalInstruments.Cpp.DAQmxAssistantWizards.Resources.Strings.CodeGeneration.Summary, safeName);
                 wizDlg.AddWizardStepWindow(new NewTaskSummaryStepWindow(taskSummaryText,"FUseDAQTask"));
                 
