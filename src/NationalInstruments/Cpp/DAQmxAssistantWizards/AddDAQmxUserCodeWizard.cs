@@ -171,7 +171,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                 throw new MStudioException(String.Format(NationalInstruments.Cpp.DAQmxAssistantWizards.Resources.Strings.AddItemWizard.InvalidIdentifier, className));
             // Assumes at least two custom parameters; fewer makes the array length negative and
             // throws.
-            _requiredComponents = new string[customParams.Length - 2];
+            _requiredComponents = new string[customParams.Length - RequiredComponentsIndex];
             for (int i = 0 ; i < _requiredComponents.Length; i ++)
                 _requiredComponents[i] = customParams[i + RequiredComponentsIndex] as string;
             _sourceFilePath = ProjectPath + FileName + CppExtension;
