@@ -321,9 +321,6 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
             // task, with file names ending in " Project User Code" or " Global User Code".
             if (DoAll)
             {
-                string directoryName = Path.GetDirectoryName(ItemPath) + "\\";
-                string fileExtension = Path.GetExtension(ItemPath);
-
                 string[] taskStatementList = Project.GetDerivedFromItemList(TaskClassName);
                 string[] taskList = DAQmxUtils.GetList(DAQmxUtils.QueryType.Task, null);
                 using (MStudioProgressDlg progressDlg = new MStudioProgressDlg(taskStatementList.Length + taskList.Length))
@@ -338,7 +335,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                         {
                             // _taskName must be set per iteration because the example-code helpers
                             // read it, and the global helper also overwrites it.
-                            _taskName = taskStatement; ;
+                            _taskName = taskStatement;
                             GetProjectTaskExampleCode();
                             ProjectItem projectTask = Project.GetItemContaining(taskStatement);
                             // The file name is taken from the first file of the project item that
