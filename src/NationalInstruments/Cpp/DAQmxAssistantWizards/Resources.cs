@@ -14,8 +14,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
     internal sealed class Resources
     {
         /// <summary>
-        /// Instances serve only to reach the assembly in LoadResourceManager; all members are
-        /// static.
+        /// No instances; all members are static.
         /// </summary>
         private Resources() {}
 
@@ -45,7 +44,7 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
                 // The manifest base name comes from the type's full name, so the embedded resx
                 // must keep this namespace and class name; renaming either makes every lookup
                 // fail.
-                _rm = new ResourceManager(typeof(Resources).ToString(), new Resources().GetType().Assembly);
+                _rm = new ResourceManager(typeof(Resources).ToString(), typeof(Resources).Assembly);
             }
         }
         /// <summary>
