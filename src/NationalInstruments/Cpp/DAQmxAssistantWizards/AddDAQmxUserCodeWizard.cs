@@ -147,8 +147,6 @@ namespace NationalInstruments.Cpp.DAQmxAssistantWizards
             else if(project.IsVc)
             {
                 string clsName = VcLanguage.CreateSafeName(className);
-                if(clsName != className)
-                    result = false;
                 result = clsName == className;
             }
             return result;
